@@ -8,7 +8,7 @@ namespace OADwnldSecuredFile
     {
         static int Main(string[] args)
         {
-            string url = "https://www.boi.org.il/currency.xml";
+            string url = args.Length > 0 ? args[0] : "https://www.boi.org.il/currency.xml";
 
             try
             {
